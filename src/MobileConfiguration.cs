@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Specialized;
 using System.Xml;
 using System.IO;
@@ -10,7 +11,7 @@ public static class MobileConfiguration
     static MobileConfiguration()
     {
         // Find the app.config at the director where the excutable is found
-        string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+        string path = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
         string fileName = Path.Combine(path, "App.config");
         if (!File.Exists(fileName))
         {
@@ -32,7 +33,7 @@ public static class MobileConfiguration
     public static bool SaveConfiguration()
     {
         // Find the app.config at the director where the excutable is found
-        string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+        string path = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
         string fileName = Path.Combine(path, "App.config");
         if (!File.Exists(fileName))
         {

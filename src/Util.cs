@@ -47,7 +47,7 @@ public class Util
         XmlSchemaSet schemaSet = new XmlSchemaSet();
         schemaSet.Add(null, schemaFilePath);
         XmlReaderSettings settings = new XmlReaderSettings();
-        settings.ValidationType = ValidationType.Auto;
+        settings.ValidationType = ValidationType.Schema;
         settings.Schemas.Add(schemaSet);
         using (XmlReader reader = XmlReader.Create(xmlFilePath, settings))
         {
