@@ -80,9 +80,10 @@ namespace NavServer
             }
             catch (Exception e)
             {
-                // Every error goes back as a SOAP fault, as the real server's do.
+                // Every error goes back as a SOAP fault with its detail, as the real server's do.
                 response.StatusCode = 500;
-                body = new XElement(Soap + "Fault", new XElement("faultcode", "s:Server"), new XElement("faultstring", e.Message));
+                body = new XElement(Soap + "Fault", new XElement("faultcode", "s:Server"), new XElement("faultstring", e.Message),
+                    new XElement("detail", new XElement("string", e.Message)));
             }
             XDocument envelope = new XDocument(new XElement(Soap + "Envelope", new XAttribute(XNamespace.Xmlns + "s", Soap), new XElement(Soap + "Body", body)));
             response.ContentType = "text/xml; charset=utf-8";
