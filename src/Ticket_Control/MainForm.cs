@@ -29,6 +29,7 @@ namespace Ticket_Control
         private void LoadLocations()
         {
             this.EventLocations.Items.Clear();
+            this.ShowResult("", Color.Black, "", "");
             try
             {
                 WebEventLocation_Service service = new WebEventLocation_Service();
