@@ -18,7 +18,6 @@ namespace Ticket_Control
         private System.Windows.Forms.Label Result;
         private System.Windows.Forms.Label MessageText;
         private System.Windows.Forms.Label MessageText2;
-        private System.ComponentModel.IContainer components = null;
         private WebEventLocation[] locations = new WebEventLocation[0];
 
         public MainForm()
@@ -110,21 +109,6 @@ namespace Ticket_Control
             }
             this.LoadLocations();
         }
-        #region Dispose
-
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        #endregion
         #region Windows Form Designer generated code
         /// <summary>
         /// Required method for Designer support - do not modify
