@@ -36,7 +36,7 @@ public class Util
             switch (e.Severity)
             {
                 case XmlSeverityType.Error:
-                    break;
+                    throw e.Exception;
                 case XmlSeverityType.Warning:
                     break;
             }
@@ -86,7 +86,8 @@ public class Util
         string port       = MobileConfiguration.Settings["WebService.ServicePort"];
         string instance   = MobileConfiguration.Settings["WebService.ServerInstance"];
         string company    = MobileConfiguration.Settings["WebService.CompanyName"];
-        service.Url = String.Concat("http://", serverName, ":", port, "/",instance,"/WS/",company,"/",serviceName);
+        string protocol   = MobileConfiguration.Settings["WebService.Protocol"];
+        service.Url = String.Concat(protocol, "://", serverName, ":", port, "/",instance,"/WS/",company,"/",serviceName);
         return true;
     }
 }

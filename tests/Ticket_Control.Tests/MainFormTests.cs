@@ -35,6 +35,12 @@ namespace Ticket_Control.Tests
                 check.PerformClick();
                 Assert.Equal("Not valid", result.Text);
                 Assert.Equal("Ticket 1001 is already used", Find<Label>(form, "MessageText").Text);
+
+                // With https set, the check goes over TLS, which the plain-http stand-in doesn't answer.
+                MobileConfiguration.Settings["WebService.Protocol"] = "https";
+                barcode.Text = "1002";
+                check.PerformClick();
+                Assert.Equal("Error", result.Text);
             }
         }
 
